@@ -75,6 +75,7 @@ public class ControlsManager : MonoBehaviour
     /// </summary>
     public void StartGame()
     {
+        gameStarted = true;
         ControlObject1.SetActive(false);
         isActive1 = false;
         isActive2 = false;

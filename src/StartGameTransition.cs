@@ -79,8 +79,8 @@ public class StartGameTransition : MonoBehaviour
         {
             // Wait for 2 seconds before moving
             yield return new WaitForSeconds(2f);
-            movingToShop = false;
         }
+        movingToShop = false;
 
         
         isTransitioning = true;
