@@ -85,10 +85,9 @@ public class RevolverScene
         syringe.AddComponent<Collider>().radius = 0.2f;
         syringe.AddComponent<Renderer>();
         Make("ShopPos");
-        foreach (var name in new[] { "StartMenu", "GameplayCanvas", "StartButton", "OptionsButton", "CreditsButton", "ExitButton", "MiniControls" })
-            Make(name);
-        foreach (var name in new[] { "Controls", "Credits", "CloseButton" })
-            Make(name, false);
+        var hidden = new[] { "Controls", "Credits", "CloseButton" };
+        foreach (var name in new[] { "StartMenu", "GameplayCanvas", "Controls", "StartButton", "OptionsButton", "CreditsButton", "ExitButton", "Credits", "CloseButton", "MiniControls" })
+            Make(name, !hidden.Contains(name));
         for (int i = 1; i <= 3; i++)
         {
             var text = Make($"P{i}Name", false);
