@@ -16,7 +16,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static int frame;
 
-        internal static double time => frame * (double)Time.deltaTime;
+        static double time => frame * (double)Time.deltaTime;
 
         public static bool HasQuit { get; internal set; }
 
