@@ -74,6 +74,8 @@ public class StartGameTransition : MonoBehaviour
     
     public IEnumerator PanPlayerCamera(Vector3 startPos, Vector3 endPos, Quaternion startRot, Quaternion endRot)
     {
+        // Set before the wait, so a second call within it is refused.
+        isTransitioning = true;
         // Any pan not marked as a shop trip waits two seconds first.
         if (!movingToShop)
         {
@@ -82,8 +84,6 @@ public class StartGameTransition : MonoBehaviour
         }
         movingToShop = false;
 
-        
-        isTransitioning = true;
         
         t = 0f;
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using DefaultNamespace;
 using UnityEngine;
 using Xunit;
@@ -157,6 +158,10 @@ public class JobTests : Play
         Type("wait 0.5");
         Assert.Equal(scene["pview2"].transform.position, Camera.position);
         Assert.Equal(scene["pview2"].transform.rotation, Camera.rotation);
+        // With no lives left at any seat, the turn finds no one and stays.
+        Globaldata.Spieler1Leben = Globaldata.Spieler2Leben = Globaldata.Spieler3Leben = 0;
+        Assert.True(Task.Run(() => Type("N")).Wait(5000));
+        Assert.Equal("pview2", Globaldata.currentPlayer.name);
     }
 
     [Fact]

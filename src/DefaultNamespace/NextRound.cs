@@ -49,8 +49,8 @@ namespace DefaultNamespace
             // input.
             startGameTransition.isTransitioning = true;
   
-            // The loop ends only through a break, which is reached once a seat with lives above
-            // zero is found.
+            // The loop ends through a break once a seat with lives above zero is found, or after
+            // one step when no seat has lives left.
             do
             {
                 // Cycles 0, 1, 2, 0, so from seat 2 the turn wraps to seat 1's index 0.
@@ -101,7 +101,7 @@ namespace DefaultNamespace
                     Globaldata.players[currentPlayerIndex] = player3;
                     break;; // Geht zu Spieler 3
                 }
-            } while (currentPlayerIndex != 0 || currentPlayerIndex != 1 || currentPlayerIndex != 2);
+            } while (Globaldata.Spieler1Leben > 0 || Globaldata.Spieler2Leben > 0 || Globaldata.Spieler3Leben > 0);
             
             Debug.Log(Globaldata.currentPlayer);
             Debug.Log(Globaldata.currentpos.position);
