@@ -145,7 +145,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void NextPassesTheTurnAndPansAfterTwoSeconds()
+    public async Task NextPassesTheTurnAndPansAfterTwoSeconds()
     {
         StartGame();
         Globaldata.Spieler2Leben = 3;
@@ -160,7 +160,8 @@ public class JobTests : Play
         Assert.Equal(scene["pview2"].transform.rotation, Camera.rotation);
         // With no lives left at any seat, the turn finds no one and stays.
         Globaldata.Spieler1Leben = Globaldata.Spieler2Leben = Globaldata.Spieler3Leben = 0;
-        Assert.True(Task.Run(() => Type("N")).Wait(5000));
+        var search = Task.Run(() => Type("N"));
+        Assert.Same(search, await Task.WhenAny(search, Task.Delay(5000)));
         Assert.Equal("pview2", Globaldata.currentPlayer.name);
     }
 
