@@ -152,7 +152,7 @@ public class Sounds : MonoBehaviour
 
     /// <summary>
     /// Called every frame while the wheel turns: the speed RTPC updates each call, but the spin
-    /// sound is posted only once until ka resets the flag.
+    /// sound is posted only once until StopSpinnerWheel resets the flag.
     /// </summary>
     public void SpinnerWheel(float speed)
     {
@@ -168,7 +168,7 @@ public class Sounds : MonoBehaviour
     /// <summary>
     /// Stops the spin sound and clears the flag so the next spin posts it again.
     /// </summary>
-    public void ka()
+    public void StopSpinnerWheel()
     {
         wheel = false;
         StopSpinningWheel?.Post(gameObject);

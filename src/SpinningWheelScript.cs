@@ -116,7 +116,7 @@ public class SpinningWheelScript : MonoBehaviour
 
                 Debug.Log($"Player 1 money: {Globaldata.Spieler1Money}; Player 2 money: {Globaldata.Spieler2Money}; Player 3 money: {Globaldata.Spieler3Money}");
 
-                sound.ka();
+                sound.StopSpinnerWheel();
                 
                 yield break;
             }
