@@ -17,7 +17,7 @@ public class StartGame : MonoBehaviour
     public Quaternion startRot;
     public Quaternion endRot; 
 
-    private bool Courtion;
+    private bool tutorialPlaying;
     
     private BackgroundSound BackSound;
 
@@ -72,10 +72,10 @@ public class StartGame : MonoBehaviour
             targetTime = 30.0f;
         }
 
-        // The Courtion flag keeps T from restarting the tutorial while it plays.
-        if (!Courtion && Input.GetKeyDown(KeyCode.T))
+        // The tutorialPlaying flag keeps T from restarting the tutorial while it plays.
+        if (!tutorialPlaying && Input.GetKeyDown(KeyCode.T))
         {
-            StartCoroutine(yes());
+            StartCoroutine(PlayTutorial());
         }
        
     }
@@ -89,9 +89,9 @@ public class StartGame : MonoBehaviour
 
     }
     
-    private IEnumerator yes()
+    private IEnumerator PlayTutorial()
     {
-        Courtion = true;
+        tutorialPlaying = true;
 
         // Adding 60 seconds holds the background sounds back for the length of the tutorial wait.
         targetTime += 60.0f;
@@ -102,7 +102,7 @@ public class StartGame : MonoBehaviour
         yield return new WaitForSeconds(60);
         BackSound.BackgroundMusic();
         
-        Courtion = false;
+        tutorialPlaying = false;
     }
     
     
