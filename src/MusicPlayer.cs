@@ -7,9 +7,7 @@ public class MusicPlayer : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject noise = GameObject.Find("BackgroundNoise");
-        // Needs a BackgroundSound on this same object; the found "BackgroundNoise" object is not
-        // used.
+        // Needs a BackgroundSound on this same object.
         sound = GetComponent<BackgroundSound>();
         sound.BackgroundMusic();
     }

@@ -34,7 +34,6 @@ public class Roullete : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool ended = InputManager.Instance.EndRoundPressed;
         if (InputManager.Instance.LoadPressed)
         {
             revolver.LoadChamber();
@@ -45,11 +44,9 @@ public class Roullete : MonoBehaviour
         }
         if (InputManager.Instance.PullTriggerPressed)
         {
-            // Holds the result of the last pull; the shootSelf value below is read but not used.
+            // Holds the result of the last pull.
             fired = revolver.PullTrigger();
         }
-
-        bool shootSelf = InputManager.Instance.ShootSelfPressed;
 
     }
 }

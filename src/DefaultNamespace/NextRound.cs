@@ -73,7 +73,7 @@ namespace DefaultNamespace
                     StartCoroutine(startGameTransition.PanPlayerCamera(player3.transform.position, player1.transform.position, player3.transform.rotation, player1.transform.rotation));
                     Globaldata.currentPlayer = player1;
                     Globaldata.players[currentPlayerIndex] = player1;
-                    break;; // Geht zu Spieler 1
+                    break; // Geht zu Spieler 1
                 }
                 else if (currentPlayerIndex == 1 && Globaldata.Spieler2Leben > 0)
                 {
@@ -99,7 +99,7 @@ namespace DefaultNamespace
                     StartCoroutine(startGameTransition.PanPlayerCamera(player2.transform.position, player3.transform.position, player2.transform.rotation, player3.transform.rotation));
                     Globaldata.currentPlayer = player3;
                     Globaldata.players[currentPlayerIndex] = player3;
-                    break;; // Geht zu Spieler 3
+                    break; // Geht zu Spieler 3
                 }
             } while (Globaldata.Spieler1Leben > 0 || Globaldata.Spieler2Leben > 0 || Globaldata.Spieler3Leben > 0);
             
