@@ -34,7 +34,7 @@ public class Revolver : MonoBehaviour
     /// Counts down as players die; when it reaches 1 the win cue plays and it is set to 0 so the
     /// cue plays only once.
     /// </summary>
-    private int aliveCount = 3; // Number of alive players
+    private int aliveCount = Globaldata.PlayerCount; // Number of alive players
 
     public GameObject spinningWheelObject;
 

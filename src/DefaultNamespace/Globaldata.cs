@@ -5,7 +5,7 @@ namespace DefaultNamespace
     public static class Globaldata
     {
         /// <summary>
-        /// Seat count the turn order is built around; the rotation in NextRound hard-codes three
+        /// Seat count the turn order is built around; NextRound has one branch for each of three
         /// seats.
         /// </summary>
         public static int PlayerCount { get; set; } = 3;
@@ -26,7 +26,7 @@ namespace DefaultNamespace
         /// <summary>
         /// One slot per seat, filled by turn index 0 to 2.
         /// </summary>
-        public static GameObject[] players = new GameObject[3];
+        public static GameObject[] players = new GameObject[PlayerCount];
         
         public static bool atShop = false;
         

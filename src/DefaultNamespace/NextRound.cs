@@ -54,7 +54,7 @@ namespace DefaultNamespace
             do
             {
                 // Cycles 0, 1, 2, 0, so from seat 2 the turn wraps to seat 1's index 0.
-                currentPlayerIndex = (currentPlayerIndex+1)%3;
+                currentPlayerIndex = (currentPlayerIndex+1)%Globaldata.PlayerCount;
             
                 if (currentPlayerIndex == 0 && Globaldata.Spieler1Leben > 0)
                 {
