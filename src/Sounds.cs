@@ -35,7 +35,7 @@ public class Sounds : MonoBehaviour
 
 
 
-    private bool wheel = false;
+    private bool wheelSoundPlaying = false;
 
     void Start()
     {
@@ -158,9 +158,9 @@ public class Sounds : MonoBehaviour
     {
         Wheeler.SetValue(gameObject, speed);
 
-        if (wheel == false)
+        if (wheelSoundPlaying == false)
         {
-            wheel = true;
+            wheelSoundPlaying = true;
             SpinningWheel?.Post(gameObject);
         }
     }
@@ -170,7 +170,7 @@ public class Sounds : MonoBehaviour
     /// </summary>
     public void StopSpinnerWheel()
     {
-        wheel = false;
+        wheelSoundPlaying = false;
         StopSpinningWheel?.Post(gameObject);
     }
 
