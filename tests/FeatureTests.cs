@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One short test for each job of the design, played as a player plays it.
+/// One short test for each thing the game does, played as a player plays it.
 /// </summary>
-public class JobTests : Play
+public class FeatureTests : Play
 {
     [Fact]
     public void StartPansToSeatOneAndShowsTheHud()
